@@ -51,11 +51,11 @@ namespace BRIVAVIO
             this.m_listProduit.RemoveRange(0, this.m_listProduit.Count);
         }
 
-        public void Supprimer(string sReference)
+        public void Supprimer(CProduit oProduit)
         {
             foreach (CProduit prod in this.m_listProduit)
             {
-                if (prod.Reference == sReference)
+                if (prod == oProduit)
                 {
                     this.m_listProduit.Remove(prod);
                     break;

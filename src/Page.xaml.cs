@@ -41,7 +41,7 @@ namespace BRIVAVIO
         {
             foreach (CProduit objet in this.Panier.SelectedItems)
             {
-                    m_oPanier.Supprimer(objet.Reference);
+                    m_oPanier.Supprimer(objet);
             }
              this.Panier.ItemsSource = m_oPanier.GetData();
         }

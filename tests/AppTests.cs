@@ -9,14 +9,14 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Xunit;
 
-// Application.Current, HtmlPage and the standard output are shared.
+// Application.Current, HtmlPage et la sortie standard sont partagés.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BRIVAVIO.Tests
 {
     public class AppTests
     {
-        // Starts App as the plug-in does; returns what the page's script receives.
+        // Démarre App comme le plug-in ; rend ce que reçoit le script de la page.
         public static StringWriter Demarrer(string sInitParams)
         {
             StringWriter oScript = new StringWriter();

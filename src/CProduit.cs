@@ -9,7 +9,7 @@ namespace BRIVAVIO
         private string m_sReference;
         private string m_sLibelle;
         private int m_nQuantite;
-        private SolidColorBrush m_nCouleur;
+        private SolidColorBrush m_oCouleur;
         private uint m_nCouleurValeur;
 
 
@@ -35,8 +35,8 @@ namespace BRIVAVIO
         }
         public SolidColorBrush Couleur
         {
-            get { return m_nCouleur; }
-            set { m_nCouleur = value; }
+            get { return m_oCouleur; }
+            set { m_oCouleur = value; }
         }
 
         public uint ValeurCouleur

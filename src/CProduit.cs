@@ -51,8 +51,8 @@ namespace BRIVAVIO
             this.Reference = sReference;
             this.Libelle = sLibelle;
             this.m_nCouleurValeur = nCouleur;
-            byte nRouge = Convert.ToByte((nCouleur & ((uint)0x00FF << 16)) >> 16);
-            byte nVert = Convert.ToByte((nCouleur & ((uint)0x00FF << 8)) >> 8);
+            byte nRouge = Convert.ToByte((nCouleur & (0x00FF << 16)) >> 16);
+            byte nVert = Convert.ToByte((nCouleur & (0x00FF << 8)) >> 8);
             byte nBleu = Convert.ToByte((nCouleur & 0x00FF));
             this.Couleur = new SolidColorBrush(Color.FromArgb(255,nRouge,nVert,nBleu));
         }
